@@ -1,0 +1,23 @@
+using Microsoft.Extensions.Configuration;
+using Microsoft.Extensions.Hosting;
+using Dalrazo.Inyecciones.Configuraciones;
+using Dalrazo.Inyecciones.Modelos;
+
+namespace Dalrazo.Captura.Api
+{
+    /// <summary>
+    /// Módulo de Inyección
+    /// </summary>
+    public class Modulo : IModulo
+    {
+        /// <inheritdoc cref="IModulo.ConfiguraServicios(ProveedorDeOpcionesDeInyeccion, IConfiguration, string)" />
+        public void ConfiguraServicios(ProveedorDeOpcionesDeInyeccion p_opciones, IConfiguration p_configuracion, string p_entorno)
+        {
+        }
+
+        /// <inheritdoc cref="IModulo.ConfiguraAplicacion(ProveedorDeOpcionesDeConfiguracion, IHostEnvironment)" />
+        public void ConfiguraAplicacion(ProveedorDeOpcionesDeConfiguracion p_opciones, IHostEnvironment p_entorno)
+        {
+        }
+    }
+}

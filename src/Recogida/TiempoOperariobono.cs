@@ -1,0 +1,60 @@
+using System;
+using System.ComponentModel.DataAnnotations;
+using System.Runtime.Serialization;
+using System.Text.Json.Serialization;
+using Dalrazo.Jsons.Conversores;
+
+namespace Dalrazo.Captura.Api.Controladores.Recogida;
+
+/// <summary>
+/// Operator time uses the same fields as machine time; only the business operation differs.
+/// </summary>
+[DataContract(Name = "TiempoOperariobono")]
+public class TiempoOperariobono
+{
+    [Required]
+    public string Empgrupo_cod { get; set; } = null!;
+    [Required]
+    public string Emp_cod { get; set; } = null!;
+    [Required]
+    public string Gpoper_cod { get; set; } = null!;
+    public string? IdExterno { get; set; }
+    [JsonConverter(typeof(ConversorDate))]
+    public DateTime? Fecha { get; set; }
+    /// <summary>
+    /// HoraInicio and HoraFin are parsed without ConversorDate, and are not validated against Horas
+    /// here.
+    /// </summary>
+    public DateTime? HoraInicio { get; set; }
+    public DateTime? HoraFin { get; set; }
+    /// <summary>
+    /// Required cannot detect an omitted Horas, which arrives as 0.
+    /// </summary>
+    [Required]
+    public decimal Horas { get; set; }
+    public string? Gphoratip_cod { get; set; }
+    public string? Gptrabtip_cod { get; set; }
+    [Required]
+    public string Gpoftip_cod { get; set; } = null!;
+    /// <summary>
+    /// A missing order number becomes 0 rather than a validation error.
+    /// </summary>
+    [Required]
+    public int N_orden { get; set; }
+    public int? N_fase { get; set; }
+    public string? Gpsecc_cod { get; set; }
+    public string? Gpmaqgrupo_cod { get; set; }
+    public string? Gpmaq_cod { get; set; }
+    public string? Obser { get; set; }
+    public string? Turno { get; set; }
+}
+
+public static class TiempoOperarioExtensiones
+{
+    /// <summary>
+    /// Nineteen positional arguments; keep the order identical to ITiempoOperario.Ejecuta, because
+    /// same-typed neighbours would not cause a compile error.
+    /// </summary>
+    public static void Ejecuta(this CasosDeUso.Abstracciones.Recogida.ITiempoOperario p_casoDeUso, string? p_idDalrazo, TiempoOperariobono p_peticion)
+        => p_casoDeUso.Ejecuta(p_idDalrazo, p_peticion.Empgrupo_cod, p_peticion.Emp_cod, p_peticion.Gpoper_cod, p_peticion.IdExterno, p_peticion.Fecha, p_peticion.HoraInicio, p_peticion.HoraFin, p_peticion.Horas, p_peticion.Gphoratip_cod, p_peticion.Gptrabtip_cod, p_peticion.Gpoftip_cod, p_peticion.N_orden, p_peticion.N_fase, p_peticion.Gpsecc_cod, p_peticion.Gpmaqgrupo_cod, p_peticion.Gpmaq_cod, p_peticion.Obser, p_peticion.Turno);
+}
