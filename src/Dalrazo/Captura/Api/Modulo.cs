@@ -1,4 +1,7 @@
+using System.Data;
+using Microsoft.Data.Sqlite;
 using Microsoft.Extensions.Configuration;
+using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Hosting;
 using Dalrazo.Inyecciones.Configuraciones;
 using Dalrazo.Inyecciones.Modelos;
@@ -13,6 +16,7 @@ namespace Dalrazo.Captura.Api
         /// <inheritdoc cref="IModulo.ConfiguraServicios(ProveedorDeOpcionesDeInyeccion, IConfiguration, string)" />
         public void ConfiguraServicios(ProveedorDeOpcionesDeInyeccion p_opciones, IConfiguration p_configuracion, string p_entorno)
         {
+            p_opciones.Servicios.AddScoped<IDbConnection>(_ => new SqliteConnection(p_configuracion.GetConnectionString("Captura")));
         }
 
         /// <inheritdoc cref="IModulo.ConfiguraAplicacion(ProveedorDeOpcionesDeConfiguracion, IHostEnvironment)" />
