@@ -140,9 +140,8 @@ namespace Dalrazo.Captura.Api.Controladores.Ordenes
                 p_n_orden
                 );
 
-            // ModeloDeRespuesta returns null when the use case returns null, so Ok would carry an
-            // empty body. The advertised 404 is not produced here.
-            return Ok(v_resultado.ModeloDeRespuesta());
+            // A missing order answers the advertised 404.
+            return v_resultado == null ? NotFound() : Ok(v_resultado.ModeloDeRespuesta());
         }
 
         // Titulo: Recupera uno o más Destinos (L)
@@ -272,8 +271,8 @@ namespace Dalrazo.Captura.Api.Controladores.Ordenes
                 p_n_sec
                 );
 
-            // A null use-case result maps to a null model and is returned through Ok.
-            return Ok(v_resultado.ModeloDeRespuesta());
+            // A missing destination answers the advertised 404.
+            return v_resultado == null ? NotFound() : Ok(v_resultado.ModeloDeRespuesta());
         }
 
         // Titulo: Recupera uno o más Fases de Ordenes (L)

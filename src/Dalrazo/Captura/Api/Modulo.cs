@@ -3,6 +3,8 @@ using Microsoft.Data.Sqlite;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Hosting;
+using Dalrazo.Captura.Api.CasosDeUso.Abstracciones.Ordenes;
+using Dalrazo.Captura.Api.CasosDeUso.Ordenes;
 using Dalrazo.Inyecciones.Configuraciones;
 using Dalrazo.Inyecciones.Modelos;
 
@@ -17,6 +19,12 @@ namespace Dalrazo.Captura.Api
         public void ConfiguraServicios(ProveedorDeOpcionesDeInyeccion p_opciones, IConfiguration p_configuracion, string p_entorno)
         {
             p_opciones.Servicios.AddScoped<IDbConnection>(_ => new SqliteConnection(p_configuracion.GetConnectionString("Captura")));
+            p_opciones.Servicios.AddScoped<IOrdenesDameLista, OrdenesDame>();
+            p_opciones.Servicios.AddScoped<IOrdenesDameFicha, OrdenesDame>();
+            p_opciones.Servicios.AddScoped<IDestinosDameLista, DestinosDame>();
+            p_opciones.Servicios.AddScoped<IDestinosDameFicha, DestinosDame>();
+            p_opciones.Servicios.AddScoped<IFasesDameLista, FasesDame>();
+            p_opciones.Servicios.AddScoped<IFasesDameFicha, FasesDame>();
         }
 
         /// <inheritdoc cref="IModulo.ConfiguraAplicacion(ProveedorDeOpcionesDeConfiguracion, IHostEnvironment)" />
