@@ -4,7 +4,9 @@ using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Hosting;
 using Dalrazo.Captura.Api.CasosDeUso.Abstracciones.Ordenes;
+using Dalrazo.Captura.Api.CasosDeUso.Abstracciones.Recogida;
 using Dalrazo.Captura.Api.CasosDeUso.Ordenes;
+using Dalrazo.Captura.Api.CasosDeUso.Recogida;
 using Dalrazo.Inyecciones.Configuraciones;
 using Dalrazo.Inyecciones.Modelos;
 
@@ -25,6 +27,19 @@ namespace Dalrazo.Captura.Api
             p_opciones.Servicios.AddScoped<IDestinosDameFicha, DestinosDame>();
             p_opciones.Servicios.AddScoped<IFasesDameLista, FasesDame>();
             p_opciones.Servicios.AddScoped<IFasesDameFicha, FasesDame>();
+            p_opciones.Servicios.AddScoped<IIntegracionCrea, Integraciones>();
+            p_opciones.Servicios.AddScoped<IIntegracionBorra, Integraciones>();
+            p_opciones.Servicios.AddScoped<IIntegra, Integraciones>();
+            p_opciones.Servicios.AddScoped<ITiempoMaquina, TiempoMaquina>();
+            p_opciones.Servicios.AddScoped<ITiempoMaquinaIncidencia, TiempoMaquinaIncidencia>();
+            p_opciones.Servicios.AddScoped<ITiempoOperario, TiempoOperario>();
+            p_opciones.Servicios.AddScoped<ITiempoOperarioIncidencia, TiempoOperarioIncidencia>();
+            p_opciones.Servicios.AddScoped<IPiezasBuenas, PiezasBuenas>();
+            p_opciones.Servicios.AddScoped<IPiezasMalas, PiezasMalas>();
+            p_opciones.Servicios.AddScoped<ISalidaFabricacionReal, SalidaFabricacionReal>();
+            p_opciones.Servicios.AddScoped<IRegularizacionLotes, RegularizacionLotes>();
+            p_opciones.Servicios.AddScoped<ICambioEstadoOf, CambioEstadoOf>();
+            p_opciones.Servicios.AddScoped<ICierreParcial, CierreParcial>();
         }
 
         /// <inheritdoc cref="IModulo.ConfiguraAplicacion(ProveedorDeOpcionesDeConfiguracion, IHostEnvironment)" />
