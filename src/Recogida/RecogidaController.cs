@@ -301,7 +301,7 @@ namespace Dalrazo.Captura.Api.Controladores.Recogida
             try
             {
                 p_casoDeUso.Ejecuta(p_idDalrazo, p_peticion);
-                return StatusCode(200);
+                return StatusCode(201);
             }
             catch (System.Exception excepcion)
             {
