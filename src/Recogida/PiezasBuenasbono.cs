@@ -37,9 +37,9 @@ public class PiezasBuenasbono
     [Required]
     public string Gpoftip_cod { get; set; } = null!;
     /// <summary>
-    /// As with C_uni1ok, an omitted N_orden arrives as 0 rather than failing validation.
+    /// JsonRequired rejects a body that omits N_orden, which Required alone lets through as 0.
     /// </summary>
-    [Required]
+    [Required][JsonRequired]
     public int N_orden { get; set; }
     public int? N_fase { get; set; }
     public string? Gpsecc_cod { get; set; }

@@ -29,9 +29,9 @@ public class PiezasMalasbono
     [Required]
     public string Gpoftip_cod { get; set; } = null!;
     /// <summary>
-    /// Required on a non-nullable int never fails; an omitted order number becomes 0.
+    /// Required on a non-nullable int never fails; JsonRequired rejects a body that omits the order number.
     /// </summary>
-    [Required]
+    [Required][JsonRequired]
     public int N_orden { get; set; }
     public int? N_fase { get; set; }
     public string? Gpsecc_cod { get; set; }

@@ -401,7 +401,7 @@ namespace Dalrazo.Captura.Api.Controladores.Recogida
         [Required]
         public string Gpoftip_cod { get; set; }
 
-        [Required]
+        [Required][System.Text.Json.Serialization.JsonRequired]
         public int N_orden { get; set; }
 
         [Required]
@@ -438,7 +438,7 @@ namespace Dalrazo.Captura.Api.Controladores.Recogida
         [Required]
         public string Gpoftip_cod { get; set; }
 
-        [Required]
+        [Required][System.Text.Json.Serialization.JsonRequired]
         public int N_orden { get; set; }
 
         public string Gaart_cod { get; set; }

@@ -19,7 +19,7 @@ public class SalidaFabricacionRealsalida
     public DateTime? Fecha { get; set; }
     [Required]
     public string Gpoftip_cod { get; set; } = null!;
-    [Required]
+    [Required][JsonRequired]
     public int N_orden { get; set; }
     /// <summary>
     /// A null list is forwarded as null rather than converted to an empty array.

@@ -39,9 +39,9 @@ public class TiempoMaquinaIncidenciabono
     [Required]
     public string Gpoftip_cod { get; set; } = null!;
     /// <summary>
-    /// An omitted N_orden is accepted as 0.
+    /// JsonRequired rejects a body that omits N_orden, which Required alone lets through as 0.
     /// </summary>
-    [Required]
+    [Required][JsonRequired]
     public int N_orden { get; set; }
     public int? N_fase { get; set; }
     public string? Gpsecc_cod { get; set; }

@@ -34,9 +34,9 @@ public class TiempoMaquinabono
     [Required]
     public string Gpoftip_cod { get; set; } = null!;
     /// <summary>
-    /// An omitted order number arrives as 0 instead of failing validation.
+    /// JsonRequired rejects a body that omits the order number, which Required alone lets through as 0.
     /// </summary>
-    [Required]
+    [Required][JsonRequired]
     public int N_orden { get; set; }
     public int? N_fase { get; set; }
     public string? Gpsecc_cod { get; set; }

@@ -38,9 +38,9 @@ public class TiempoOperarioIncidenciabono
     [Required]
     public string Gpoftip_cod { get; set; } = null!;
     /// <summary>
-    /// An omitted order number is accepted as 0.
+    /// JsonRequired rejects a body that omits the order number, which Required alone lets through as 0.
     /// </summary>
-    [Required]
+    [Required][JsonRequired]
     public int N_orden { get; set; }
     public int? N_fase { get; set; }
     public string? Gpsecc_cod { get; set; }

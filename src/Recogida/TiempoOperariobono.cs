@@ -37,9 +37,9 @@ public class TiempoOperariobono
     [Required]
     public string Gpoftip_cod { get; set; } = null!;
     /// <summary>
-    /// A missing order number becomes 0 rather than a validation error.
+    /// JsonRequired rejects a body that omits the order number, which Required alone lets through as 0.
     /// </summary>
-    [Required]
+    [Required][JsonRequired]
     public int N_orden { get; set; }
     public int? N_fase { get; set; }
     public string? Gpsecc_cod { get; set; }
