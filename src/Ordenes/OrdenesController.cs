@@ -44,7 +44,9 @@ namespace Dalrazo.Captura.Api.Controladores.Ordenes
 
             // Raw query strings are turned into filter and sort objects here, so the private
             // method and the use case only ever see parsed Condicion and Ordenacion values.
-            var v_resultado = OrdenesDameLista(
+            // The public action only binds and validates. The work is delegated so the same logic
+            // could be reached without HTTP binding.
+            return OrdenesDameLista(
                 p_empgrupo_cod,
                 p_emp_cod,
                 Condicion.Crea(p_filtros),
@@ -53,10 +55,6 @@ namespace Dalrazo.Captura.Api.Controladores.Ordenes
                 p_elementos,
                 p_casoDeUso
                 );
-
-            // The public action only binds and validates. The work is delegated so the same logic
-            // could be reached without HTTP binding.
-            return v_resultado;
         }
 
         /// <summary>
@@ -111,15 +109,13 @@ namespace Dalrazo.Captura.Api.Controladores.Ordenes
             if (!ModelState.IsValid)
                 return BadRequest(ModelState);
 
-            var v_resultado = OrdenesDameFicha(
+            return OrdenesDameFicha(
                 p_empgrupo_cod,
                 p_emp_cod,
                 p_gpoftip_cod,
                 p_n_orden,
                 p_casoDeUso
                 );
-
-            return v_resultado;
         }
 
         /// <summary>
@@ -170,7 +166,7 @@ namespace Dalrazo.Captura.Api.Controladores.Ordenes
             if (!ModelState.IsValid)
                 return BadRequest(ModelState);
 
-            var v_resultado = DestinosDameLista(
+            return DestinosDameLista(
                 p_empgrupo_cod,
                 p_emp_cod,
                 p_gpoftip_cod,
@@ -181,8 +177,6 @@ namespace Dalrazo.Captura.Api.Controladores.Ordenes
                 p_elementos,
                 p_casoDeUso
                 );
-
-            return v_resultado;
         }
 
         /// <summary>
@@ -239,7 +233,7 @@ namespace Dalrazo.Captura.Api.Controladores.Ordenes
             if (!ModelState.IsValid)
                 return BadRequest(ModelState);
 
-            var v_resultado = DestinosDameFicha(
+            return DestinosDameFicha(
                 p_empgrupo_cod,
                 p_emp_cod,
                 p_gpoftip_cod,
@@ -247,8 +241,6 @@ namespace Dalrazo.Captura.Api.Controladores.Ordenes
                 p_n_sec,
                 p_casoDeUso
                 );
-
-            return v_resultado;
         }
 
         /// <summary>
@@ -300,7 +292,7 @@ namespace Dalrazo.Captura.Api.Controladores.Ordenes
             if (!ModelState.IsValid)
                 return BadRequest(ModelState);
 
-            var v_resultado = FasesDameLista(
+            return FasesDameLista(
                 p_empgrupo_cod,
                 p_emp_cod,
                 p_gpoftip_cod,
@@ -311,8 +303,6 @@ namespace Dalrazo.Captura.Api.Controladores.Ordenes
                 p_elementos,
                 p_casoDeUso
                 );
-
-            return v_resultado;
         }
 
         /// <summary>
@@ -366,7 +356,7 @@ namespace Dalrazo.Captura.Api.Controladores.Ordenes
             if (!ModelState.IsValid)
                 return BadRequest(ModelState);
 
-            var v_resultado = FasesDameFicha(
+            return FasesDameFicha(
                 p_empgrupo_cod,
                 p_emp_cod,
                 p_gpoftip_cod,
@@ -374,8 +364,6 @@ namespace Dalrazo.Captura.Api.Controladores.Ordenes
                 p_n_fase,
                 p_casoDeUso
                 );
-
-            return v_resultado;
         }
 
         /// <summary>

@@ -28,14 +28,12 @@ namespace Dalrazo.Captura.Api.Controladores.Recogida
             [FromBody][Required] IntegracionCreaintegraciones p_peticion)
         {
             if (!ModelState.IsValid) return BadRequest(ModelState);
-            IActionResult retorno = IntegracionCrea(p_peticion, p_casoDeUso);
-            return retorno;
+            return IntegracionCrea(p_peticion, p_casoDeUso);
         }
 
         IActionResult IntegracionCrea(IntegracionCreaintegraciones p_peticion, IIntegracionCrea p_casoDeUso)
         {
-            var respuesta = p_casoDeUso.Ejecuta(p_peticion).ModeloDeRespuesta();
-            return StatusCode(201, respuesta);
+            return StatusCode(201, p_casoDeUso.Ejecuta(p_peticion).ModeloDeRespuesta());
         }
 
         [Authorize]
@@ -51,8 +49,7 @@ namespace Dalrazo.Captura.Api.Controladores.Recogida
             [FromBody][Required] IntegracionBorraintegraciones p_peticion)
         {
             if (!ModelState.IsValid) return BadRequest(ModelState);
-            IActionResult retorno = IntegracionBorra(p_peticion, p_casoDeUso);
-            return retorno;
+            return IntegracionBorra(p_peticion, p_casoDeUso);
         }
 
         IActionResult IntegracionBorra(IntegracionBorraintegraciones p_peticion, IIntegracionBorra p_casoDeUso)
@@ -82,8 +79,7 @@ namespace Dalrazo.Captura.Api.Controladores.Recogida
             [FromBody][Required] TiempoMaquinabono p_peticion)
         {
             if (!ModelState.IsValid) return BadRequest(ModelState);
-            IActionResult retorno = TiempoMaquina(p_idDalrazo, p_peticion, p_casoDeUso);
-            return retorno;
+            return TiempoMaquina(p_idDalrazo, p_peticion, p_casoDeUso);
         }
 
         IActionResult TiempoMaquina(string p_idDalrazo, TiempoMaquinabono p_peticion, ITiempoMaquina p_casoDeUso)
@@ -113,8 +109,7 @@ namespace Dalrazo.Captura.Api.Controladores.Recogida
             [FromBody][Required] TiempoMaquinaIncidenciabono p_peticion)
         {
             if (!ModelState.IsValid) return BadRequest(ModelState);
-            IActionResult retorno = TiempoMaquinaIncidencia(p_idDalrazo, p_peticion, p_casoDeUso);
-            return retorno;
+            return TiempoMaquinaIncidencia(p_idDalrazo, p_peticion, p_casoDeUso);
         }
 
         IActionResult TiempoMaquinaIncidencia(string p_idDalrazo, TiempoMaquinaIncidenciabono p_peticion, ITiempoMaquinaIncidencia p_casoDeUso)
@@ -144,8 +139,7 @@ namespace Dalrazo.Captura.Api.Controladores.Recogida
             [FromBody][Required] TiempoOperariobono p_peticion)
         {
             if (!ModelState.IsValid) return BadRequest(ModelState);
-            IActionResult retorno = TiempoOperario(p_idDalrazo, p_peticion, p_casoDeUso);
-            return retorno;
+            return TiempoOperario(p_idDalrazo, p_peticion, p_casoDeUso);
         }
 
         IActionResult TiempoOperario(string p_idDalrazo, TiempoOperariobono p_peticion, ITiempoOperario p_casoDeUso)
@@ -175,8 +169,7 @@ namespace Dalrazo.Captura.Api.Controladores.Recogida
             [FromBody][Required] TiempoOperarioIncidenciabono p_peticion)
         {
             if (!ModelState.IsValid) return BadRequest(ModelState);
-            IActionResult retorno = TiempoOperarioIncidencia(p_idDalrazo, p_peticion, p_casoDeUso);
-            return retorno;
+            return TiempoOperarioIncidencia(p_idDalrazo, p_peticion, p_casoDeUso);
         }
 
         IActionResult TiempoOperarioIncidencia(string p_idDalrazo, TiempoOperarioIncidenciabono p_peticion, ITiempoOperarioIncidencia p_casoDeUso)
@@ -206,8 +199,7 @@ namespace Dalrazo.Captura.Api.Controladores.Recogida
             [FromBody][Required] PiezasBuenasbono p_peticion)
         {
             if (!ModelState.IsValid) return BadRequest(ModelState);
-            IActionResult retorno = PiezasBuenas(p_idDalrazo, p_peticion, p_casoDeUso);
-            return retorno;
+            return PiezasBuenas(p_idDalrazo, p_peticion, p_casoDeUso);
         }
 
         IActionResult PiezasBuenas(string p_idDalrazo, PiezasBuenasbono p_peticion, IPiezasBuenas p_casoDeUso)
@@ -237,8 +229,7 @@ namespace Dalrazo.Captura.Api.Controladores.Recogida
             [FromBody][Required] PiezasMalasbono p_peticion)
         {
             if (!ModelState.IsValid) return BadRequest(ModelState);
-            IActionResult retorno = PiezasMalas(p_idDalrazo, p_peticion, p_casoDeUso);
-            return retorno;
+            return PiezasMalas(p_idDalrazo, p_peticion, p_casoDeUso);
         }
 
         IActionResult PiezasMalas(string p_idDalrazo, PiezasMalasbono p_peticion, IPiezasMalas p_casoDeUso)
@@ -268,8 +259,7 @@ namespace Dalrazo.Captura.Api.Controladores.Recogida
             [FromBody][Required] SalidaFabricacionRealsalida p_peticion)
         {
             if (!ModelState.IsValid) return BadRequest(ModelState);
-            IActionResult retorno = SalidaFabricacionReal(p_idDalrazo, p_peticion, p_casoDeUso);
-            return retorno;
+            return SalidaFabricacionReal(p_idDalrazo, p_peticion, p_casoDeUso);
         }
 
         IActionResult SalidaFabricacionReal(string p_idDalrazo, SalidaFabricacionRealsalida p_peticion, ISalidaFabricacionReal p_casoDeUso)
@@ -292,8 +282,7 @@ namespace Dalrazo.Captura.Api.Controladores.Recogida
             [FromBody][Required] RegularizacionLotesregularizaLote p_peticion)
         {
             if (!ModelState.IsValid) return BadRequest(ModelState);
-            IActionResult retorno = RegularizacionLotes(p_idDalrazo, p_peticion, p_casoDeUso);
-            return retorno;
+            return RegularizacionLotes(p_idDalrazo, p_peticion, p_casoDeUso);
         }
 
         IActionResult RegularizacionLotes(string p_idDalrazo, RegularizacionLotesregularizaLote p_peticion, IRegularizacionLotes p_casoDeUso)
@@ -323,8 +312,7 @@ namespace Dalrazo.Captura.Api.Controladores.Recogida
             [FromBody][Required] CambioEstadoOfcambioEstado p_peticion)
         {
             if (!ModelState.IsValid) return BadRequest(ModelState);
-            IActionResult retorno = CambioEstadoOf(p_idDalrazo, p_peticion, p_casoDeUso);
-            return retorno;
+            return CambioEstadoOf(p_idDalrazo, p_peticion, p_casoDeUso);
         }
 
         IActionResult CambioEstadoOf(string p_idDalrazo, CambioEstadoOfcambioEstado p_peticion, ICambioEstadoOf p_casoDeUso)
@@ -347,8 +335,7 @@ namespace Dalrazo.Captura.Api.Controladores.Recogida
             [FromBody][Required] CierreParcialcierre p_peticion)
         {
             if (!ModelState.IsValid) return BadRequest(ModelState);
-            IActionResult retorno = CierreParcial(p_idDalrazo, p_peticion, p_casoDeUso);
-            return retorno;
+            return CierreParcial(p_idDalrazo, p_peticion, p_casoDeUso);
         }
 
         IActionResult CierreParcial(string p_idDalrazo, CierreParcialcierre p_peticion, ICierreParcial p_casoDeUso)
@@ -376,8 +363,7 @@ namespace Dalrazo.Captura.Api.Controladores.Recogida
             [FromRoute(Name = "idDalrazo")][Required] string p_idDalrazo)
         {
             if (!ModelState.IsValid) return BadRequest(ModelState);
-            IActionResult retorno = Integra(p_idDalrazo, p_casoDeUso);
-            return retorno;
+            return Integra(p_idDalrazo, p_casoDeUso);
         }
 
         IActionResult Integra(string p_idDalrazo, IIntegra p_casoDeUso)
