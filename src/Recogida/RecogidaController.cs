@@ -5,9 +5,7 @@ using Microsoft.AspNetCore.Mvc;
 using Dalrazo.Api.Atributos;
 using Dalrazo.Captura.Api.CasosDeUso.Abstracciones.Recogida;
 using Dalrazo.Mvc.Atributos;
-#if NET5_0_OR_GREATER
 using Microsoft.AspNetCore.Authorization;
-#endif
 
 namespace Dalrazo.Captura.Api.Controladores.Recogida
 {
