@@ -1,6 +1,7 @@
 using System.ComponentModel.DataAnnotations;
 using System.Linq;
 using System.Runtime.Serialization;
+using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
 using Dalrazo.Api.Atributos;
 using Dalrazo.Captura.Api.CasosDeUso.Abstracciones.Recogida;
@@ -18,8 +19,8 @@ namespace Dalrazo.Captura.Api.Controladores.Recogida
         [HttpPost]
         [Consumes("application/json")]
         [Produces("application/json", "text/plain", "application/problem+json")]
-        [ProducesResponseType(201, Type = typeof(IntegracionCreaCreadointegracion))]
-        [ProducesResponseType(400, Type = typeof(string))]
+        [ProducesResponseType(StatusCodes.Status201Created, Type = typeof(IntegracionCreaCreadointegracion))]
+        [ProducesResponseType(StatusCodes.Status400BadRequest, Type = typeof(string))]
         [ValidacionDeModelo]
         public IActionResult AccionIntegracionCrea(
             [FromServices] IIntegracionCrea p_casoDeUso,
@@ -31,7 +32,7 @@ namespace Dalrazo.Captura.Api.Controladores.Recogida
 
         IActionResult IntegracionCrea(IntegracionCreaintegraciones p_peticion, IIntegracionCrea p_casoDeUso)
         {
-            return StatusCode(201, p_casoDeUso.Ejecuta(p_peticion).ModeloDeRespuesta());
+            return StatusCode(StatusCodes.Status201Created, p_casoDeUso.Ejecuta(p_peticion).ModeloDeRespuesta());
         }
 
         [Authorize]
@@ -39,8 +40,8 @@ namespace Dalrazo.Captura.Api.Controladores.Recogida
         [HttpDelete]
         [Consumes("application/json")]
         [Produces("text/plain", "application/problem+json")]
-        [ProducesResponseType(201)]
-        [ProducesResponseType(400, Type = typeof(string))]
+        [ProducesResponseType(StatusCodes.Status201Created)]
+        [ProducesResponseType(StatusCodes.Status400BadRequest, Type = typeof(string))]
         [ValidacionDeModelo]
         public IActionResult AccionIntegracionBorra(
             [FromServices] IIntegracionBorra p_casoDeUso,
@@ -55,11 +56,11 @@ namespace Dalrazo.Captura.Api.Controladores.Recogida
             try
             {
                 p_casoDeUso.Ejecuta(p_peticion);
-                return StatusCode(201);
+                return StatusCode(StatusCodes.Status201Created);
             }
             catch (System.Exception excepcion)
             {
-                return StatusCode(400, excepcion.Message);
+                return StatusCode(StatusCodes.Status400BadRequest, excepcion.Message);
             }
         }
 
@@ -68,8 +69,8 @@ namespace Dalrazo.Captura.Api.Controladores.Recogida
         [HttpPost]
         [Consumes("application/json")]
         [Produces("text/plain", "application/problem+json")]
-        [ProducesResponseType(201)]
-        [ProducesResponseType(400, Type = typeof(string))]
+        [ProducesResponseType(StatusCodes.Status201Created)]
+        [ProducesResponseType(StatusCodes.Status400BadRequest, Type = typeof(string))]
         [ValidacionDeModelo]
         public IActionResult AccionTiempoMaquina(
             [FromServices] ITiempoMaquina p_casoDeUso,
@@ -85,11 +86,11 @@ namespace Dalrazo.Captura.Api.Controladores.Recogida
             try
             {
                 p_casoDeUso.Ejecuta(p_idDalrazo, p_peticion);
-                return StatusCode(201);
+                return StatusCode(StatusCodes.Status201Created);
             }
             catch (System.Exception excepcion)
             {
-                return StatusCode(400, excepcion.Message);
+                return StatusCode(StatusCodes.Status400BadRequest, excepcion.Message);
             }
         }
 
@@ -98,8 +99,8 @@ namespace Dalrazo.Captura.Api.Controladores.Recogida
         [HttpPost]
         [Consumes("application/json")]
         [Produces("text/plain", "application/problem+json")]
-        [ProducesResponseType(201)]
-        [ProducesResponseType(400, Type = typeof(string))]
+        [ProducesResponseType(StatusCodes.Status201Created)]
+        [ProducesResponseType(StatusCodes.Status400BadRequest, Type = typeof(string))]
         [ValidacionDeModelo]
         public IActionResult AccionTiempoMaquinaIncidencia(
             [FromServices] ITiempoMaquinaIncidencia p_casoDeUso,
@@ -115,11 +116,11 @@ namespace Dalrazo.Captura.Api.Controladores.Recogida
             try
             {
                 p_casoDeUso.Ejecuta(p_idDalrazo, p_peticion);
-                return StatusCode(201);
+                return StatusCode(StatusCodes.Status201Created);
             }
             catch (System.Exception excepcion)
             {
-                return StatusCode(400, excepcion.Message);
+                return StatusCode(StatusCodes.Status400BadRequest, excepcion.Message);
             }
         }
 
@@ -128,8 +129,8 @@ namespace Dalrazo.Captura.Api.Controladores.Recogida
         [HttpPost]
         [Consumes("application/json")]
         [Produces("text/plain", "application/problem+json")]
-        [ProducesResponseType(201)]
-        [ProducesResponseType(400, Type = typeof(string))]
+        [ProducesResponseType(StatusCodes.Status201Created)]
+        [ProducesResponseType(StatusCodes.Status400BadRequest, Type = typeof(string))]
         [ValidacionDeModelo]
         public IActionResult AccionTiempoOperario(
             [FromServices] ITiempoOperario p_casoDeUso,
@@ -145,11 +146,11 @@ namespace Dalrazo.Captura.Api.Controladores.Recogida
             try
             {
                 p_casoDeUso.Ejecuta(p_idDalrazo, p_peticion);
-                return StatusCode(201);
+                return StatusCode(StatusCodes.Status201Created);
             }
             catch (System.Exception excepcion)
             {
-                return StatusCode(400, excepcion.Message);
+                return StatusCode(StatusCodes.Status400BadRequest, excepcion.Message);
             }
         }
 
@@ -158,8 +159,8 @@ namespace Dalrazo.Captura.Api.Controladores.Recogida
         [HttpPost]
         [Consumes("application/json")]
         [Produces("text/plain", "application/problem+json")]
-        [ProducesResponseType(201)]
-        [ProducesResponseType(400, Type = typeof(string))]
+        [ProducesResponseType(StatusCodes.Status201Created)]
+        [ProducesResponseType(StatusCodes.Status400BadRequest, Type = typeof(string))]
         [ValidacionDeModelo]
         public IActionResult AccionTiempoOperarioIncidencia(
             [FromServices] ITiempoOperarioIncidencia p_casoDeUso,
@@ -175,11 +176,11 @@ namespace Dalrazo.Captura.Api.Controladores.Recogida
             try
             {
                 p_casoDeUso.Ejecuta(p_idDalrazo, p_peticion);
-                return StatusCode(201);
+                return StatusCode(StatusCodes.Status201Created);
             }
             catch (System.Exception excepcion)
             {
-                return StatusCode(400, excepcion.Message);
+                return StatusCode(StatusCodes.Status400BadRequest, excepcion.Message);
             }
         }
 
@@ -188,8 +189,8 @@ namespace Dalrazo.Captura.Api.Controladores.Recogida
         [HttpPost]
         [Consumes("application/json")]
         [Produces("text/plain", "application/problem+json")]
-        [ProducesResponseType(201)]
-        [ProducesResponseType(400, Type = typeof(string))]
+        [ProducesResponseType(StatusCodes.Status201Created)]
+        [ProducesResponseType(StatusCodes.Status400BadRequest, Type = typeof(string))]
         [ValidacionDeModelo]
         public IActionResult AccionPiezasBuenas(
             [FromServices] IPiezasBuenas p_casoDeUso,
@@ -205,11 +206,11 @@ namespace Dalrazo.Captura.Api.Controladores.Recogida
             try
             {
                 p_casoDeUso.Ejecuta(p_idDalrazo, p_peticion);
-                return StatusCode(201);
+                return StatusCode(StatusCodes.Status201Created);
             }
             catch (System.Exception excepcion)
             {
-                return StatusCode(400, excepcion.Message);
+                return StatusCode(StatusCodes.Status400BadRequest, excepcion.Message);
             }
         }
 
@@ -218,8 +219,8 @@ namespace Dalrazo.Captura.Api.Controladores.Recogida
         [HttpPost]
         [Consumes("application/json")]
         [Produces("text/plain", "application/problem+json")]
-        [ProducesResponseType(201)]
-        [ProducesResponseType(400, Type = typeof(string))]
+        [ProducesResponseType(StatusCodes.Status201Created)]
+        [ProducesResponseType(StatusCodes.Status400BadRequest, Type = typeof(string))]
         [ValidacionDeModelo]
         public IActionResult AccionPiezasMalas(
             [FromServices] IPiezasMalas p_casoDeUso,
@@ -235,11 +236,11 @@ namespace Dalrazo.Captura.Api.Controladores.Recogida
             try
             {
                 p_casoDeUso.Ejecuta(p_idDalrazo, p_peticion);
-                return StatusCode(201);
+                return StatusCode(StatusCodes.Status201Created);
             }
             catch (System.Exception excepcion)
             {
-                return StatusCode(400, excepcion.Message);
+                return StatusCode(StatusCodes.Status400BadRequest, excepcion.Message);
             }
         }
 
@@ -248,8 +249,8 @@ namespace Dalrazo.Captura.Api.Controladores.Recogida
         [HttpPost]
         [Consumes("application/json")]
         [Produces("text/plain", "application/problem+json")]
-        [ProducesResponseType(201)]
-        [ProducesResponseType(400, Type = typeof(string))]
+        [ProducesResponseType(StatusCodes.Status201Created)]
+        [ProducesResponseType(StatusCodes.Status400BadRequest, Type = typeof(string))]
         [ValidacionDeModelo]
         public IActionResult AccionSalidaFabricacionReal(
             [FromServices] ISalidaFabricacionReal p_casoDeUso,
@@ -263,7 +264,7 @@ namespace Dalrazo.Captura.Api.Controladores.Recogida
         IActionResult SalidaFabricacionReal(string p_idDalrazo, SalidaFabricacionRealsalida p_peticion, ISalidaFabricacionReal p_casoDeUso)
         {
             p_casoDeUso.Ejecuta(p_idDalrazo, p_peticion);
-            return StatusCode(201);
+            return StatusCode(StatusCodes.Status201Created);
         }
 
         [Authorize]
@@ -271,8 +272,8 @@ namespace Dalrazo.Captura.Api.Controladores.Recogida
         [HttpPost]
         [Consumes("application/json")]
         [Produces("text/plain", "application/problem+json")]
-        [ProducesResponseType(201)]
-        [ProducesResponseType(400, Type = typeof(string))]
+        [ProducesResponseType(StatusCodes.Status201Created)]
+        [ProducesResponseType(StatusCodes.Status400BadRequest, Type = typeof(string))]
         [ValidacionDeModelo]
         public IActionResult AccionRegularizacionLotes(
             [FromServices] IRegularizacionLotes p_casoDeUso,
@@ -288,11 +289,11 @@ namespace Dalrazo.Captura.Api.Controladores.Recogida
             try
             {
                 p_casoDeUso.Ejecuta(p_idDalrazo, p_peticion);
-                return StatusCode(201);
+                return StatusCode(StatusCodes.Status201Created);
             }
             catch (System.Exception excepcion)
             {
-                return StatusCode(400, excepcion.Message);
+                return StatusCode(StatusCodes.Status400BadRequest, excepcion.Message);
             }
         }
 
@@ -301,8 +302,8 @@ namespace Dalrazo.Captura.Api.Controladores.Recogida
         [HttpPost]
         [Consumes("application/json")]
         [Produces("text/plain", "application/problem+json")]
-        [ProducesResponseType(201)]
-        [ProducesResponseType(400, Type = typeof(string))]
+        [ProducesResponseType(StatusCodes.Status201Created)]
+        [ProducesResponseType(StatusCodes.Status400BadRequest, Type = typeof(string))]
         [ValidacionDeModelo]
         public IActionResult AccionCambioEstadoOf(
             [FromServices] ICambioEstadoOf p_casoDeUso,
@@ -316,7 +317,7 @@ namespace Dalrazo.Captura.Api.Controladores.Recogida
         IActionResult CambioEstadoOf(string p_idDalrazo, CambioEstadoOfcambioEstado p_peticion, ICambioEstadoOf p_casoDeUso)
         {
             p_casoDeUso.Ejecuta(p_idDalrazo, p_peticion);
-            return StatusCode(201);
+            return StatusCode(StatusCodes.Status201Created);
         }
 
         [Authorize]
@@ -324,8 +325,8 @@ namespace Dalrazo.Captura.Api.Controladores.Recogida
         [HttpPost]
         [Consumes("application/json")]
         [Produces("text/plain", "application/problem+json")]
-        [ProducesResponseType(201)]
-        [ProducesResponseType(400, Type = typeof(string))]
+        [ProducesResponseType(StatusCodes.Status201Created)]
+        [ProducesResponseType(StatusCodes.Status400BadRequest, Type = typeof(string))]
         [ValidacionDeModelo]
         public IActionResult AccionCierreParcial(
             [FromServices] ICierreParcial p_casoDeUso,
@@ -341,11 +342,11 @@ namespace Dalrazo.Captura.Api.Controladores.Recogida
             try
             {
                 p_casoDeUso.Ejecuta(p_idDalrazo, p_peticion);
-                return StatusCode(201);
+                return StatusCode(StatusCodes.Status201Created);
             }
             catch (System.Exception excepcion)
             {
-                return StatusCode(400, excepcion.Message);
+                return StatusCode(StatusCodes.Status400BadRequest, excepcion.Message);
             }
         }
 
@@ -353,8 +354,8 @@ namespace Dalrazo.Captura.Api.Controladores.Recogida
         [Route("/integraciones/{idDalrazo}/integra", Name = "integra")]
         [HttpPost]
         [Produces("text/plain", "application/problem+json")]
-        [ProducesResponseType(201)]
-        [ProducesResponseType(400, Type = typeof(string))]
+        [ProducesResponseType(StatusCodes.Status201Created)]
+        [ProducesResponseType(StatusCodes.Status400BadRequest, Type = typeof(string))]
         [ValidacionDeModelo]
         public IActionResult AccionIntegra(
             [FromServices] IIntegra p_casoDeUso,
@@ -367,7 +368,7 @@ namespace Dalrazo.Captura.Api.Controladores.Recogida
         IActionResult Integra(string p_idDalrazo, IIntegra p_casoDeUso)
         {
             p_casoDeUso.Ejecuta(p_idDalrazo);
-            return StatusCode(201);
+            return StatusCode(StatusCodes.Status201Created);
         }
     }
 
