@@ -33,11 +33,10 @@ public class IntegracionCreaCreadointegracion
     }
 
     /// <summary>
-    /// The cast to object forces a reference null check, bypassing any equality operator the
-    /// business model may define. A null input gives a null response.
+    /// A null input gives a null response.
     /// </summary>
     public static IntegracionCreaCreadointegracion? DeModeloDeCasoDeUso(CasosDeUso.Abstracciones.Recogida.IIntegracionCrea.integracion p_valor)
-        => (object?)p_valor == null ? null : new(p_valor.IdDalrazo, p_valor.Estado, p_valor.Fecha, p_valor.Obser);
+        => p_valor == null ? null : new(p_valor.IdDalrazo, p_valor.Estado, p_valor.Fecha, p_valor.Obser);
 }
 
 public static class Extensiones

@@ -36,7 +36,7 @@ public class SalidaFabricacionRealsalida
         /// <summary>
         /// The quantity is not Required and defaults to 0 when absent.
         /// </summary>
-        public decimal C_uni1 { get; set; } = default!;
+        public decimal C_uni1 { get; set; }
         public decimal? C_uni2 { get; set; }
         /// <summary>
         /// Each material may carry an optional breakdown by lot and location.
